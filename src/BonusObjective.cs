@@ -105,20 +105,20 @@ public class BonusObjective
         
     }
     /// <summary>
-    /// Marks the first slot, checked in order 0 to 2, whose configured name contains the given
-    /// name. If no slot matches, nothing changes.
+    /// Marks the first slot, checked in order 0 to 2, whose configured name the given name
+    /// contains, as FloorCollision tests it. If no slot matches, nothing changes.
     /// </summary>
     public void setObjective1(string name)
     {
-        if (this.Objective1Names[0].Contains(name))
+        if (name.Contains(this.Objective1Names[0]))
         {
             this.Objective1[0] = true;
         }
-        else if (this.Objective1Names[1].Contains(name))
+        else if (name.Contains(this.Objective1Names[1]))
         {
             this.Objective1[1] = true;
         }
-        else if (this.Objective1Names[2].Contains(name))
+        else if (name.Contains(this.Objective1Names[2]))
         {
             this.Objective1[2] = true;
         }

@@ -14,6 +14,6 @@ public class ExitGame : MonoBehaviour
 
     public void exit()
     {
-        LevelManager.Instance.LoadScene("MainMenu");
+        TaskOnClick();
     }
 }

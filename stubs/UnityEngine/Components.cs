@@ -2,6 +2,7 @@
 // physics, rendering or sound device behind them.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -39,7 +40,7 @@ namespace UnityEngine
 
         public override string ToString()
         {
-            return "Animator " + string.Join(" ", triggers);
+            return string.Join(" ", triggers.Prepend("Animator"));
         }
     }
 

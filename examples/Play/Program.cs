@@ -21,7 +21,6 @@ while (!Host.quit && (line = Console.ReadLine()) != null)
 {
     string[] words = line.Trim().Split(' ', 2);
     string rest = words.Length > 1 ? words[1] : "";
-    int space = rest.LastIndexOf(' ');
     switch (words[0])
     {
         case "click":
@@ -52,6 +51,7 @@ while (!Host.quit && (line = Console.ReadLine()) != null)
             Host.Frame();
             break;
         case "hold":
+            int space = rest.LastIndexOf(' ');
             if (space > 0 && float.TryParse(rest[(space + 1)..], CultureInfo.InvariantCulture, out float held))
             {
                 Host.Hold(rest[..space], held);

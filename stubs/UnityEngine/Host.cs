@@ -40,7 +40,7 @@ namespace UnityEngine
             building = true;
             scenes[name]();
             building = false;
-            objects.ToList().ForEach(Wake);
+            objects.Where(g => g.transform.parent == null).ToList().ForEach(Wake);
             StartAll();
         }
 

@@ -15,8 +15,8 @@ public class SequenceAnimator : MonoBehaviour
 
     IEnumerator DoAnimation()
     {
-        // Loops forever, triggering each animator 0.1 seconds apart.
-        while (true)
+        // Loops forever while there are animators, triggering each 0.1 seconds apart.
+        while (_animators.Count > 0)
         {
             foreach (var a in _animators)
             {

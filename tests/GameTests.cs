@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -279,5 +280,7 @@ public class GameTests
         Assert.Equal(30, Find("Clock").transform.rotation.eulerAngles.z, 1);
         Assert.NotEqual(statue, Find("Cat Statue").transform.rotation);
         Assert.All(new[] { "Paw (1)", "Paw (2)", "Paw (3)" }, paw => Assert.Contains("DoAnimation", Find(paw).GetComponent<Animator>().triggers));
+        new GameObject("Shelf").AddComponent<SequenceAnimator>();
+        Assert.True(Task.Run(Host.Frame).Wait(5000), "a sequence with no animators holds the frame");
     }
 }

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -28,11 +29,12 @@ public class LevelManager : MonoBehaviour
         var scene = SceneManager.LoadSceneAsync(sceneName);
         scene.allowSceneActivation = false;
 
-        // With activation off, progress stops at 0.9, so this loop waits there before activating
-        // the scene.
-        do
+        // With activation off, progress stops at 0.9, so this loop waits there, a frame at a time,
+        // before activating the scene.
+        while (scene.progress < 0.9f)
         {
-        } while (scene.progress < 0.9f);
+            await Task.Yield();
+        }
 
         scene.allowSceneActivation = true;
         // Frees the cursor for menus. SceneManage.Start locks it again in game scenes.

@@ -88,7 +88,7 @@ public class FloorCollision : MonoBehaviour
     }
     /// <summary>
     /// Adds one point and spawns stars for objectives or sparks otherwise, scheduling Destroy on
-    /// the effect after 2 seconds.
+    /// the effect's object after 2 seconds.
     /// </summary>
     private Collider HandleObject(Collider other)
     {
@@ -98,13 +98,13 @@ public class FloorCollision : MonoBehaviour
         {
             ParticleSystem effect = Instantiate(_stars, other.gameObject.transform.position, other.gameObject.transform.rotation);
             effect.Play();
-            Destroy(effect, 2);
+            Destroy(effect.gameObject, 2);
         }
         else
         {
             ParticleSystem effect = Instantiate(_sparks, other.gameObject.transform.position, other.gameObject.transform.rotation);
             effect.Play();
-            Destroy(effect, 2);
+            Destroy(effect.gameObject, 2);
         }
         // Retagging keeps the same object from scoring twice.
         other.gameObject.tag = "Dropped";

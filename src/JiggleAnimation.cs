@@ -17,7 +17,7 @@ public class JiggleAnimation : MonoBehaviour
 	private void Update()
 	{
 		// PingPong runs 0 to 1 and back; speed 1 completes one swing every 2 seconds.
-		float y = Mathf.SmoothStep(startPosX, rotAngleY - (float)startPosY, Mathf.PingPong(Time.time * speed, 1f));
-		base.transform.rotation = Quaternion.Euler(y - (float)startPosY, startPosX, posZ);
+		float y = Mathf.SmoothStep(startPosX, rotAngleY - startPosY, Mathf.PingPong(Time.time * speed, 1f));
+		transform.rotation = Quaternion.Euler(y - startPosY, startPosX, posZ);
 	}
 }

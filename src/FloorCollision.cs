@@ -116,29 +116,29 @@ public class FloorCollision : MonoBehaviour
     /// </summary>
     private void UnlockPlayer(Collider other) 
     {
-        var temp = GameDataManager.readFile();
+        var gameData = GameDataManager.readFile();
         string input = other.name.Replace("frame","");
         switch(input)
         {
 
             case "Cupa":
                 print("Frame cupa");
-                temp.setCats(true, 0);
+                gameData.setCats(true, 0);
                 break;
             case "Poli":
                 print("Frame Poli");
-                temp.setCats(true, 1);
+                gameData.setCats(true, 1);
                 break;
             case "Cici":
                 print("Frame Cici");
-                temp.setCats(true, 2);
+                gameData.setCats(true, 2);
                 break;
             case "Boki":
                 print("Frame Boki");
-                temp.setCats(true, 3);
+                gameData.setCats(true, 3);
                 break;
         }
-        GameDataManager.writeFile(temp);
+        GameDataManager.writeFile(gameData);
 
     }
 }

@@ -10,17 +10,16 @@ public class PlayerSelectManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        var temp = new GameData();
-        temp = GameDataManager.readFile();
+        var gameData = GameDataManager.readFile();
         // catCount must not exceed the four saved cats, and the scene objects must be named
         // "GridOverlay (1)", "GridElement (1)" and onward.
         for (int i = 0; i < catCount; i++)
         {
-            GameObject temp1 = GameObject.Find("GridOverlay ("+(i+1).ToString()+")");
-            GameObject temp2 = GameObject.Find("GridElement ("+(i+1).ToString()+")");
+            GameObject gridOverlay = GameObject.Find("GridOverlay ("+(i+1).ToString()+")");
+            GameObject gridElement = GameObject.Find("GridElement ("+(i+1).ToString()+")");
             // The overlay shows only over locked cats, whose buttons are not clickable.
-            temp1.SetActive(!temp.getCats(i));
-            temp2.GetComponent<Button>().interactable = temp.getCats(i);
+            gridOverlay.SetActive(!gameData.getCats(i));
+            gridElement.GetComponent<Button>().interactable = gameData.getCats(i);
         }
     }
 }

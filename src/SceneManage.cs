@@ -111,19 +111,18 @@ public class SceneManage : MonoBehaviour
     }
     private void ScoreScreen()
     {
-        GameData temp = new GameData();
-        temp = GameDataManager.readFile();
+        GameData gameData = GameDataManager.readFile();
 
         // Saves only on a strictly higher score. A tie leaves the record and the file untouched.
-        if(FloorCollision.gameScore > temp.getScore(sceneIndex))
+        if(FloorCollision.gameScore > gameData.getScore(sceneIndex))
         {
-            temp.setScore(FloorCollision.gameScore, sceneIndex);
-            GameDataManager.writeFile(temp);
-            ScoreResultMax.text = "NEW Max score : " + temp.getScore(sceneIndex).ToString();
+            gameData.setScore(FloorCollision.gameScore, sceneIndex);
+            GameDataManager.writeFile(gameData);
+            ScoreResultMax.text = "NEW Max score : " + gameData.getScore(sceneIndex).ToString();
         }
         else
         {
-            ScoreResultMax.text = "Max score : " + temp.getScore(sceneIndex).ToString();
+            ScoreResultMax.text = "Max score : " + gameData.getScore(sceneIndex).ToString();
         }
         secondCamera.enabled = true;
         mainCamera.enabled = false;

@@ -26,6 +26,7 @@ public class GameDataManager : MonoBehaviour
             print(JsonUtility.FromJson<GameData>(saveString));
             return JsonUtility.FromJson<GameData>(saveString);
         }
+        else
         {
             print("not exist");
             return new GameData();
